@@ -1,5 +1,8 @@
 using System.Windows.Forms;
 
+    delegate void SocketEH(string str);
+    delegate void SocketEH2(string str);
+
     class Receiver
     {
         /// <summary>

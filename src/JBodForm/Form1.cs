@@ -2105,6 +2105,113 @@ namespace JBodForm
             }
         }
 
+        //以SNMPv2c Trap將msg送到ip的UDP 162埠
+        public void SendSnmp(string ip, string msg)
+        {
+            //宣告ex為例外
+            Exception ex = null;
+            UdpClient myUdpClient = null;
+            //宣告各varbind及trap為位元資料
+            byte[] upTimeBind = null;
+            byte[] trapOidBind = null;
+            byte[] msgBind = null;
+            byte[] myPdu = null;
+            byte[] myTrap = null;
+
+            //OID：sysUpTime.0 = 1.3.6.1.2.1.1.3.0
+            byte[] sysUpTimeOid = new byte[] { 0x2B, 0x06, 0x01, 0x02, 0x01, 0x01, 0x03, 0x00 };
+            //OID：snmpTrapOID.0 = 1.3.6.1.6.3.1.1.4.1.0
+            byte[] snmpTrapOid = new byte[] { 0x2B, 0x06, 0x01, 0x06, 0x03, 0x01, 0x01, 0x04, 0x01, 0x00 };
+            //Trap的OID：netSnmpPlaypen(1.3.6.1.4.1.8072.9999.9999)下的.0.1
+            byte[] jbodTrapOid = new byte[] { 0x2B, 0x06, 0x01, 0x04, 0x01, 0xBF, 0x08, 0xCE, 0x0F, 0xCE, 0x0F, 0x00, 0x01 };
+            //訊息varbind的OID：netSnmpPlaypen下的.1
+            byte[] jbodMsgOid = new byte[] { 0x2B, 0x06, 0x01, 0x04, 0x01, 0xBF, 0x08, 0xCE, 0x0F, 0xCE, 0x0F, 0x01 };
+
+            try
+            {
+                //varbind：sysUpTime.0為TimeTicks(0x43)，單位為百分之一秒
+                upTimeBind = BerTlv(0x30, BerTlv(0x06, sysUpTimeOid), BerInt(0x43, (Environment.TickCount & int.MaxValue) / 10));
+                //varbind：snmpTrapOID.0為OID
+                trapOidBind = BerTlv(0x30, BerTlv(0x06, snmpTrapOid), BerTlv(0x06, jbodTrapOid));
+                //varbind：訊息為OCTET STRING
+                msgBind = BerTlv(0x30, BerTlv(0x06, jbodMsgOid), BerTlv(0x04, Encoding.UTF8.GetBytes(msg)));
+
+                //Trapv2-PDU(0xA7)：request-id、error-status 0、error-index 0及varbind清單
+                myPdu = BerTlv(0xA7, BerInt(0x02, new Random().Next()), BerInt(0x02, 0), BerInt(0x02, 0),
+                    BerTlv(0x30, upTimeBind, trapOidBind, msgBind));
+                //訊息：版本1(v2c)、community "public"及PDU
+                myTrap = BerTlv(0x30, BerInt(0x02, 1), BerTlv(0x04, Encoding.ASCII.GetBytes("public")), myPdu);
+
+                //送出trap
+                myUdpClient = new UdpClient();
+                myUdpClient.Send(myTrap, myTrap.Length, ip, 162);
+                myUdpClient.Close();
+            }
+            //例外狀況發生
+            catch (System.Exception ex1)
+            {
+                ex = ex1;
+
+                Debug.WriteLine("Send SNMP Error MSG:" + ex.Message);
+            }
+        }
+
+        //BER編碼：tag、長度及依序連接的內容
+        private static byte[] BerTlv(byte tag, params byte[][] values)
+        {
+            MemoryStream myBody = null;
+            MemoryStream myTlv = null;
+            int len;
+
+            myBody = new MemoryStream();
+            foreach (byte[] value in values)
+            {
+                myBody.Write(value, 0, value.Length);
+            }
+            len = (int)myBody.Length;
+
+            myTlv = new MemoryStream();
+            myTlv.WriteByte(tag);
+            if (len < 0x80)
+            {
+                myTlv.WriteByte((byte)len);
+            }
+            else
+            {
+                //長格式：0x82後接兩個位元組的長度
+                myTlv.WriteByte(0x82);
+                myTlv.WriteByte((byte)(len >> 8));
+                myTlv.WriteByte((byte)len);
+            }
+            myBody.WriteTo(myTlv);
+            return myTlv.ToArray();
+        }
+
+        //BER編碼：非負整數，以最少的位元組表示
+        private static byte[] BerInt(byte tag, int value)
+        {
+            MemoryStream myValue = null;
+            byte[] bytes = null;
+            int last;
+
+            myValue = new MemoryStream();
+            do
+            {
+                last = value & 0xFF;
+                myValue.WriteByte((byte)last);
+                value = value >> 8;
+            } while (value > 0);
+
+            //最高位元為1時補0，以免被視為負數
+            if (last >= 0x80)
+            {
+                myValue.WriteByte(0);
+            }
+            bytes = myValue.ToArray();
+            Array.Reverse(bytes);
+            return BerTlv(tag, bytes);
+        }
+
 
         private void UpGridTimer_Tick(object sender, EventArgs e)
         {

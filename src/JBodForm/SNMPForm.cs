@@ -1,0 +1,33 @@
+using System;
+using System.Diagnostics;
+using System.Windows.Forms;
+
+namespace JBodForm
+{
+/// <summary> 
+/// Event handlers of the SNMP dialog that its designer file leaves out
+/// </summary>
+    public partial class SNMPForm
+    {
+        //Send out test SNMP message
+        private void btnSendTest_Click(object sender, EventArgs e)
+        {
+            string SerRecvIp = null;
+            try
+            {
+                SerRecvIp = this.txtRecvIp.Text.Trim();
+                if (SerRecvIp.Length == 0)
+                {
+                    MessageBox.Show("Please input receiver IP.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    return;
+                }
+                this.rscMgr.formmain.SendSnmp(SerRecvIp, "This is a test message send by JBod GUI");
+                MessageBox.Show("Test message sent.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch (Exception err)
+            {
+                Debug.WriteLine("Send test message has error MSG:" + err.Message);
+            }
+        }
+    }
+}
