@@ -1363,14 +1363,14 @@ namespace JBodForm
 
             try
             {
-                if (nowConIp != null)
+                if (linkIp != null)
                 {
                     if (mySocket.Connected)
                     {
                         mySocket.Close();
                     }
 
-                    ConnectSocket(nowConIp);
+                    ConnectSocket(linkIp);
 
                     if (!backgroundWorker1.IsBusy)
                     {
@@ -1826,6 +1826,8 @@ namespace JBodForm
                         tabControl.TabPages.Remove(devTab);
                         tabControl.TabPages.Remove(powerTab);
                         tabControl.TabPages.Remove(tempTab);
+                        tabControl.TabPages.Remove(fanTab);
+                        tabControl.TabPages.Remove(voltageTab);
                     }
                 }
             }
@@ -2471,7 +2473,7 @@ namespace JBodForm
                                 tmpRows[1] = temp[1].Trim();
                                 fanGrid.Rows.Add(tmpRows);
 
-                                if (temp[1] == "fail")
+                                if (temp[1].Trim() == "fail")
                                 {
                                     sendFanFailMsg = "Detect FAN speed too slow.";
                                 }
@@ -2534,7 +2536,7 @@ namespace JBodForm
                                 tmpRows[1] = temp[1].Trim();
                                 powerGrid.Rows.Add(tmpRows);
 
-                                if (temp[1] == "fail")
+                                if (temp[1].Trim() == "fail")
                                 {
                                     sendPwrFailMsg = "Detect power fail.";
                                 }
@@ -2931,7 +2933,7 @@ namespace JBodForm
                                                                     {
                                                                         if (Convert.ToInt32(temp[1]) >= 55)
                                                                         {
-                                                                            sendTempFailMsg = "Detect the temperature reach 55 degress.";
+                                                                            sendTempFailMsg = "Detect the temperature reach 55 degress. IP:" + tmpStr1;
                                                                         }
                                                                     }
                                                                     catch (System.Exception ex1)
@@ -2976,7 +2978,7 @@ namespace JBodForm
                                                             {
                                                                 myStep = 0;
 
-                                                                if (temp[1] == "fail")
+                                                                if (temp[1].Trim() == "fail")
                                                                 {
                                                                     sendFanFailMsg = "Detect FAN fail. IP:" + tmpStr1;
                                                                 }
@@ -3031,7 +3033,7 @@ namespace JBodForm
                                                             {
                                                                 myStep = 0;
 
-                                                                if (temp[1] == "fail")
+                                                                if (temp[1].Trim() == "fail")
                                                                 {
                                                                     sendPwrFailMsg = "Detect power fail. IP:" + tmpStr1;
                                                                 }
