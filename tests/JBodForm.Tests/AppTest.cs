@@ -231,7 +231,7 @@ public class TrapListener : IDisposable
             {
                 byte[] data = udp.Receive(ref from);
                 List<string> strings = new List<string>();
-                Assert.Equal(new byte[] { 0x02, 0x01, 0x01 }, data.Skip(2).Take(3).ToArray());
+                Assert.Equal(new byte[] { 0x02, 0x01, 0x01 }, data.Skip(data[1] > 0x80 ? data[1] - 0x7E : 2).Take(3).ToArray());
                 Assert.Equal(data.Length, Walk(data, 0, data.Length, strings));
                 traps.Add(strings);
             }
@@ -291,6 +291,14 @@ public class SmtpSink : IDisposable
         thread.Start();
     }
 
+    // The body of message i, decoded where it is sent in base64.
+    public string Body(int i)
+    {
+        string[] parts = Messages[i].Split(new[] { "\n\n" }, 2, StringSplitOptions.None);
+        return parts[0].Contains("Content-Transfer-Encoding: base64")
+            ? Encoding.UTF8.GetString(Convert.FromBase64String(parts[1].Trim())) : parts[1];
+    }
+
     public int Port
     {
         get { return ((IPEndPoint)listener.LocalEndpoint).Port; }
@@ -324,7 +332,7 @@ public class SmtpSink : IDisposable
                             writer.WriteLine("354 go on");
                             while ((line = reader.ReadLine()) != ".")
                             {
-                                body.AppendLine(line);
+                                body.Append(line + "\n");
                             }
                             lock (Messages)
                             {
