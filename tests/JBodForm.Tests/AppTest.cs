@@ -171,6 +171,20 @@ public abstract class AppTest : IDisposable
         return form;
     }
 
+    // Selects a node of the device tree as a click does, and waits until the view has read the
+    // device, then runs the update timer's tick.
+    protected static void View(Form1 form, TreeNode node)
+    {
+        Get<TreeView>(form, "ipListTree").SelectedNode = node;
+        Assert.True(WaitFor(() => new Receiver().SendFinish));
+        Call(form, "UpGridTimer_Tick", form, EventArgs.Empty);
+    }
+
+    protected static TreeNode Device(Form1 form, int index)
+    {
+        return Get<TreeView>(form, "ipListTree").Nodes[0].Nodes[index];
+    }
+
     protected static void WriteIpList(params string[] ips)
     {
         File.WriteAllText("IPList.txt", string.Join(",", ips));

@@ -7,20 +7,6 @@ using Xunit;
 
 public class DeviceTests : AppTest
 {
-    // Selects a node of the device tree as a click does, and waits until the view has read the
-    // device, then runs the update timer's tick.
-    void View(Form1 form, TreeNode node)
-    {
-        Get<TreeView>(form, "ipListTree").SelectedNode = node;
-        Assert.True(WaitFor(() => new Receiver().SendFinish));
-        Call(form, "UpGridTimer_Tick", form, EventArgs.Empty);
-    }
-
-    static TreeNode Device(Form1 form, int index)
-    {
-        return Get<TreeView>(form, "ipListTree").Nodes[0].Nodes[index];
-    }
-
     static string[] Tabs(Form1 form)
     {
         return Get<TabControl>(form, "tabControl").TabPages.Cast<TabPage>().Select(t => t.Text).ToArray();

@@ -68,9 +68,7 @@ public class MonitorTests : AppTest
         Assert.Equal(new[] { "Detect power fail. IP:" + failing, "Detect FAN fail. IP:" + failing }, Monitor(failing));
 
         form.loadIpList();
-        Get<TreeView>(form, "ipListTree").SelectedNode = Get<TreeView>(form, "ipListTree").Nodes[0].Nodes[0];
-        Assert.True(WaitFor(() => new Receiver().SendFinish));
-        Call(form, "UpGridTimer_Tick", form, EventArgs.Empty);
+        View(form, Device(form, 0));
         Assert.Equal(new[] { 2, 2, 3, 2 }, new[] { "fanGrid", "powerGrid", "voltageGrid", "phyGrid" }.Select(g => Rows(Get<DataGridView>(form, g)).Count));
     }
 
