@@ -1253,6 +1253,7 @@ namespace JBodForm
                     tabControl.TabPages.Remove(tempTab);
                     tabControl.TabPages.Remove(fanTab);
                     tabControl.TabPages.Remove(voltageTab);
+                    allTab.Show();
 
                     phyGrid.Rows.Clear();
                     deviceGrid.Rows.Clear();
@@ -1828,6 +1829,7 @@ namespace JBodForm
                         tabControl.TabPages.Remove(tempTab);
                         tabControl.TabPages.Remove(fanTab);
                         tabControl.TabPages.Remove(voltageTab);
+                        allTab.Show();
                     }
                 }
             }

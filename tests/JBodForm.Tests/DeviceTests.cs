@@ -50,6 +50,20 @@ public class DeviceTests : AppTest
     }
 
     [Fact]
+    public void SelectingAllAgainShowsTheAllPage()
+    {
+        WriteIpList(StartDevice());
+        Form1 form = StartForm();
+        View(form, Device(form, 0));
+
+        Get<TreeView>(form, "ipListTree").SelectedNode = Get<TreeView>(form, "ipListTree").Nodes[0];
+
+        Assert.Equal(new[] { "ALL" }, Tabs(form));
+        Assert.True(Get<TabPage>(form, "allTab").Visible);
+        Assert.True(WaitFor(() => Rows(Get<DataGridView>(form, "allGrid")).Count == 1));
+    }
+
+    [Fact]
     public void RescanReReadsTheSelectedDevice()
     {
         WriteIpList(StartDevice(), StartDevice("info=JB-1200,SN-0002,FW2.00"));
@@ -87,6 +101,7 @@ public class DeviceTests : AppTest
         Assert.Equal(second, File.ReadAllText("IPList.txt"));
         Assert.Equal(new[] { second }, Get<TreeView>(form, "ipListTree").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
         Assert.Equal(new[] { "ALL" }, Tabs(form));
+        Assert.True(Get<TabPage>(form, "allTab").Visible);
     }
 
     [Fact]
