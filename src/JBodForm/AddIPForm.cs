@@ -80,6 +80,7 @@ namespace JBodForm
             catch( Exception ex ) 
             {
                 Debug.WriteLine("Add New IP Failure! Error MSG:" + ex.Message); 
+                MessageBox.Show("Add New IP Failure! Error MSG:" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
     }

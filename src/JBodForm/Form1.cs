@@ -1412,8 +1412,12 @@ namespace JBodForm
 
             try
             {
-                // 連線初始化
+                // 連線初始化，先關閉前一個連線
                 tmpStr = null;
+                if (mySocket != null && mySocket.Connected)
+                {
+                    mySocket.Close();
+                }
                 mySocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 
                 // 連線
@@ -1444,6 +1448,10 @@ namespace JBodForm
                                 {
                                     break;
                                 }
+                            }
+                            else
+                            {
+                                break;
                             }
                         }
                     }
@@ -1611,7 +1619,8 @@ namespace JBodForm
                         {
                             ex = ex1;
                             MessageBox.Show("Connection Failure! Error MSG:" + ex.Message);
-                            return;
+                            srvr.Close();
+                            continue;
                         }
 
                         //若srvr已連線
@@ -1668,6 +1677,11 @@ namespace JBodForm
                                             break;
                                         }
                                     }
+                                }
+                                else
+                                {
+                                    srvr.Close();
+                                    break;
                                 }
                             }
                         }
@@ -1736,11 +1750,11 @@ namespace JBodForm
             //初始化mySW為Null
             mySW = null;
 
-            //宣告ip等於ipListTree的選中node的text
-            ip = ipListTree.SelectedNode.Text;
-
             try
             {
+                //宣告ip等於ipListTree的選中node的text
+                ip = ipListTree.SelectedNode.Text;
+
                 //若ip不等於空字串和"ALL"
                 if (ip != "" && ip != "ALL")
                 {
@@ -2004,7 +2018,10 @@ namespace JBodForm
             catch (System.Exception ex)
             {
                 Ex = ex;
-                xmlWriter.Close();
+                if (xmlWriter != null)
+                {
+                    xmlWriter.Close();
+                }
                 Debug.WriteLine("Error MSG:" + Ex.Message);
             }
         }
@@ -2110,7 +2127,7 @@ namespace JBodForm
         }
 
         //以SNMPv2c Trap將msg送到ip的UDP 162埠
-        public void SendSnmp(string ip, string msg)
+        public bool SendSnmp(string ip, string msg)
         {
             //宣告ex為例外
             Exception ex = null;
@@ -2150,6 +2167,7 @@ namespace JBodForm
                 myUdpClient = new UdpClient();
                 myUdpClient.Send(myTrap, myTrap.Length, ip, 162);
                 myUdpClient.Close();
+                return true;
             }
             //例外狀況發生
             catch (System.Exception ex1)
@@ -2157,6 +2175,7 @@ namespace JBodForm
                 ex = ex1;
 
                 Debug.WriteLine("Send SNMP Error MSG:" + ex.Message);
+                return false;
             }
         }
 
@@ -2662,7 +2681,10 @@ namespace JBodForm
                     data = myReceiver.LinkData.Substring(count + 4);
                     count = data.IndexOf("cmd >");
 
-                    data = data.Substring(0, count);
+                    if (count > 0)
+                    {
+                        data = data.Substring(0, count);
+                    }
 
                     tmpLink = data.Split(splitComma);
 
@@ -2838,6 +2860,7 @@ namespace JBodForm
                         {
                             ex = ex1;
                             Debug.WriteLine("Connection Failure! Error MSG:" + ex.Message);
+                            srvr.Close();
                             foundIp = false;
                         }
 
@@ -3142,6 +3165,11 @@ namespace JBodForm
                                             }
 
                                         }
+                                    }
+                                    else
+                                    {
+                                        //對方已關閉連線
+                                        break;
                                     }
                                 }
                             }

@@ -119,6 +119,8 @@ namespace JBodForm
             string strSmtpPort = this.txtSmtpPort.Text.Trim();
             string strSender = this.txtSender.Text.Trim();
             string strRecipient = this.rTxtRecipient.Text.Trim();
+            SmtpClient smtp = null;
+            MailMessage mail = null;
             try
             {
                 msg = null;
@@ -134,8 +136,8 @@ namespace JBodForm
                     return;
                 }
                 // A non-numeric port throws here and lands in the catch below.
-                SmtpClient smtp = new SmtpClient(strSmtpIp, Convert.ToInt32(strSmtpPort));
-                MailMessage mail = new MailMessage();
+                smtp = new SmtpClient(strSmtpIp, Convert.ToInt32(strSmtpPort));
+                mail = new MailMessage();
 
                 mail.From = new MailAddress(strSender);
                 string[] strRecipients = strRecipient.Split(';');
@@ -158,8 +160,13 @@ namespace JBodForm
             }
             catch (Exception ex)
             {
-                // Failures go only to debug output; the user sees no message.
                 Debug.WriteLine("Send test mail has error MSG:" + ex.Message);
+                MessageBox.Show("Send test mail has error MSG:" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+            finally
+            {
+                if (mail != null) mail.Dispose();
+                if (smtp != null) smtp.Dispose();
             }
         }
     }

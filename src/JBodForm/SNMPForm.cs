@@ -21,7 +21,11 @@ namespace JBodForm
                     MessageBox.Show("Please input receiver IP.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }
-                this.rscMgr.formmain.SendSnmp(SerRecvIp, "This is a test message send by JBod GUI");
+                if (!this.rscMgr.formmain.SendSnmp(SerRecvIp, "This is a test message send by JBod GUI"))
+                {
+                    MessageBox.Show("Send test message failed.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    return;
+                }
                 MessageBox.Show("Test message sent.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception err)

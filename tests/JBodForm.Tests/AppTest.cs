@@ -163,6 +163,26 @@ public abstract class AppTest : IDisposable
         timer.Start();
     }
 
+    // Runs act and fails the test if it has not returned within 20 s, by aborting it: a form that
+    // freezes its own thread cannot be failed otherwise.
+    protected static void WithoutFreezing(string what, Action act)
+    {
+        Thread thread = Thread.CurrentThread;
+        bool froze = false;
+        using (new System.Threading.Timer(_ => { froze = true; thread.Abort(); }, null, 20000, Timeout.Infinite))
+        {
+            try
+            {
+                act();
+            }
+            catch (ThreadAbortException)
+            {
+                Thread.ResetAbort();
+            }
+        }
+        Assert.False(froze, what + " froze");
+    }
+
     protected Form1 StartForm()
     {
         Form1 form = new Form1();
@@ -205,6 +225,14 @@ public abstract class AppTest : IDisposable
         Process device = Process.Start(start);
         devices.Add(device);
         Assert.Contains("listening", device.StandardOutput.ReadLine());
+        return address;
+    }
+
+    // A peer that hangs up (see Peer) on port 23 of a new loopback address; returns the address.
+    protected string StartPeer(string greeting)
+    {
+        string address = "127.0.0." + nextAddress++;
+        Own(new Peer(address, greeting));
         return address;
     }
 
@@ -287,6 +315,68 @@ public class TrapListener : IDisposable
     public void Dispose()
     {
         udp.Close();
+    }
+}
+
+// A peer on port 23 of one loopback address that sends greeting to each client, reads once
+// unless the greeting is empty, and closes its end of the connection.
+public class Peer : IDisposable
+{
+    readonly TcpListener listener;
+
+    public Peer(string address, string greeting)
+    {
+        listener = new TcpListener(IPAddress.Parse(address), 23);
+        listener.Start();
+        Thread thread = new Thread(() =>
+        {
+            try
+            {
+                while (true)
+                {
+                    Socket client = listener.AcceptSocket();
+                    Thread session = new Thread(() => HangUp(client, greeting));
+                    session.IsBackground = true;
+                    session.Start();
+                }
+            }
+            catch (Exception)
+            {
+                // The listener was stopped.
+            }
+        });
+        thread.IsBackground = true;
+        thread.Start();
+    }
+
+    // Closes only the sending side first, so that the client reads the end of the stream and
+    // what it still sends does not turn the close into a reset.
+    static void HangUp(Socket client, string greeting)
+    {
+        byte[] data = new byte[1000];
+        try
+        {
+            client.Send(Encoding.ASCII.GetBytes(greeting));
+            if (greeting != "")
+            {
+                client.Receive(data);
+            }
+            client.Shutdown(SocketShutdown.Send);
+            client.ReceiveTimeout = 10000;
+            while (client.Receive(data) > 0)
+            {
+            }
+        }
+        catch (SocketException)
+        {
+            // The client did not close its end in time.
+        }
+        client.Close();
+    }
+
+    public void Dispose()
+    {
+        listener.Stop();
     }
 }
 

@@ -32,6 +32,19 @@ public class DeviceTests : AppTest
     }
 
     [Fact]
+    public void DevicesThatHangUpArePassedOverWithoutFreezing()
+    {
+        string healthy = StartDevice();
+        Form1 form = null;
+        WriteIpList(StartPeer(""), StartPeer("cmd >"), healthy);
+
+        WithoutFreezing("Start", () => form = StartForm());
+        Assert.True(WaitFor(() => Rows(Get<DataGridView>(form, "allGrid")).Count == 1));
+        Assert.Equal(healthy, Rows(Get<DataGridView>(form, "allGrid"))[0][0]);
+        WithoutFreezing("Selecting the device", () => Get<TreeView>(form, "ipListTree").SelectedNode = Device(form, 0));
+    }
+
+    [Fact]
     public void SelectingADeviceFillsItsLabelsAndGrids()
     {
         WriteIpList(StartDevice());

@@ -59,19 +59,26 @@ public class MailTests : AppTest
     }
 
     [Fact]
-    public void TestMailReachesEveryRecipient()
+    public void TestMailReachesEveryRecipientOrShowsTheFailure()
     {
         SmtpSink smtp = Own(new SmtpSink());
+        SmtpSink closed = new SmtpSink();
+        int closedPort = closed.Port;
+        closed.Dispose();
         Form1 form = StartForm();
         OnDialog<MailForm>(dialog =>
         {
             Fill(dialog, "127.0.0.1", smtp.Port.ToString(), "ops@example.org;lab@example.org");
             Click(dialog, "btnSendTest");
+            Get<TextBox>(dialog, "txtSmtpPort").Text = closedPort.ToString();
+            Click(dialog, "btnSendTest");
             dialog.Close();
         });
         Get<ToolStripMenuItem>(form, "mailToolStripMenuItem").PerformClick();
 
-        Assert.Equal(new[] { "Test mail sent." }, Boxes);
+        Assert.Equal("Test mail sent.", Boxes[0]);
+        Assert.StartsWith("Send test mail has error MSG:", Boxes[1]);
+        Assert.Equal(2, Boxes.Count);
         Assert.Contains("Subject: Test Mail", smtp.Messages.Single());
         Assert.Equal(new[] { "ops@example.org", "lab@example.org" }, smtp.Recipients.Single());
     }

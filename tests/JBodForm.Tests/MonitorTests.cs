@@ -31,7 +31,7 @@ public class MonitorTests : AppTest
     {
         WriteIpList(ips);
         form = form ?? StartForm();
-        Call(form, "MonBGDo_Work", form, new DoWorkEventArgs(null));
+        WithoutFreezing("The monitor", () => Call(form, "MonBGDo_Work", form, new DoWorkEventArgs(null)));
         return traps.Receive(300).Select(t => t[1]).ToList();
     }
 
@@ -96,10 +96,10 @@ public class MonitorTests : AppTest
     }
 
     [Fact]
-    public void AnAddressThatRefusesIsSkipped()
+    public void AnAddressThatRefusesOrHangsUpIsSkipped()
     {
         string failing = StartDevice("power=PSU 1,fail,PSU 2,ok");
 
-        Assert.Equal(new[] { "Detect power fail. IP:" + failing }, Monitor(UnusedAddress(), failing));
+        Assert.Equal(new[] { "Detect power fail. IP:" + failing }, Monitor(UnusedAddress(), StartPeer("cmd >"), failing));
     }
 }

@@ -25,19 +25,22 @@ public class SnmpTests : AppTest
     }
 
     [Fact]
-    public void TestButtonWithoutReceiverShowsTheErrorAndSendsNothing()
+    public void TestButtonWithoutAUsableReceiverShowsTheErrorAndSendsNothing()
     {
         TrapListener traps = Own(new TrapListener());
         Form1 form = StartForm();
         OnDialog<SNMPForm>(dialog =>
         {
             Click(dialog, "btnSendTest");
+            // An IPv6 address, which the IPv4 sender cannot reach.
+            Get<TextBox>(dialog, "txtRecvIp").Text = "::1";
+            Click(dialog, "btnSendTest");
             dialog.Close();
         });
         Get<ToolStripMenuItem>(form, "sNMPToolStripMenuItem").PerformClick();
 
         Assert.Empty(traps.Receive(300));
-        Assert.Equal(new[] { "Please input receiver IP." }, Boxes);
+        Assert.Equal(new[] { "Please input receiver IP.", "Send test message failed." }, Boxes);
     }
 
     [Fact]

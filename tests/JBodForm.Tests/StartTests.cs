@@ -27,4 +27,15 @@ public class StartTests : AppTest
         Assert.Equal(new[] { "true", "127.0.0.1", "true", "127.0.0.1", "2525", "jbod@example.org", "ops@example.org;lab@example.org" },
             new[] { conf.enSnmp, conf.snmpRecvIp, conf.enMail, conf.smtpIp, conf.smtpPort, conf.sender, conf.recipient });
     }
+
+    [Fact]
+    public void ClosingWhenTheSettingsCannotBeWrittenStillCloses()
+    {
+        Form1 form = StartForm();
+        Directory.CreateDirectory("jbodguiconf.xml");
+
+        form.Close();
+
+        Assert.True(form.IsDisposed);
+    }
 }
