@@ -231,7 +231,7 @@ public abstract class AppTest : IDisposable
     // A peer that hangs up (see Peer) on port 23 of a new loopback address; returns the address.
     protected string StartPeer(string greeting)
     {
-        string address = "127.0.0." + nextAddress++;
+        string address = UnusedAddress();
         Own(new Peer(address, greeting));
         return address;
     }
