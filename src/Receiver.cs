@@ -21,24 +21,24 @@ using System.Windows.Forms;
         private static string m_VoltageData = null;
         private static bool m_SendFinish = false;
         public event SocketEH DataReceiverEvent;
-        protected void raise_DataReceiverEvent(string value0)
+        protected void OnDataReceiverEvent(string str)
         {
             // The handler list is copied to a local before the null check so that a subscriber
             // removed on another thread between the check and the call cannot cause a null
             // invocation.
-            SocketEH DataReceiverEvent = this.DataReceiverEvent;
-            if (DataReceiverEvent != null)
+            SocketEH handler = this.DataReceiverEvent;
+            if (handler != null)
             {
-                DataReceiverEvent(value0);
+                handler(str);
             }
         }      
-        public event SocketEH2 DatareceiverEvent2;
-        protected void raise_DatareceiverEvent2(string value0)
+        public event SocketEH2 DataReceiverEvent2;
+        protected void OnDataReceiverEvent2(string str)
         {
-            SocketEH2 DatareceiverEvent2 = this.DatareceiverEvent2;
-            if (DatareceiverEvent2 != null)
+            SocketEH2 handler = this.DataReceiverEvent2;
+            if (handler != null)
             {
-                DatareceiverEvent2(value0);
+                handler(str);
             }
         }
         /// <summary>
@@ -47,7 +47,7 @@ using System.Windows.Forms;
         /// </summary>
         public void sync(string str)
         {
-            this.raise_DataReceiverEvent(str);
+            this.OnDataReceiverEvent(str);
         }
         /// <summary>
         /// Plain shared flag with no locking.
@@ -168,7 +168,7 @@ using System.Windows.Forms;
              set
              {
                 m_Data2 = value;
-                this.raise_DatareceiverEvent2 (value);
+                this.OnDataReceiverEvent2 (value);
              }
         }
         
