@@ -117,7 +117,7 @@ namespace JBodForm
 
         // 代替Dispose函式使用
         // 提示：並無釋放『全域』物件，在解構式您可以加強內容
-        private void el()
+        private void DisposeComponents()
         {
             if (components != null)
             {
@@ -860,7 +860,7 @@ namespace JBodForm
             this.Text = "JBod GUI";
             this.Load += new System.EventHandler(this.Form1_OnLoad);
             this.Shown += new System.EventHandler(this.Form1_OnShown);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.JBodGUI_Closeing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.JBodGUI_Closing);
             this.tabControl.ResumeLayout(false);
             this.allTab.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.allGrid)).EndInit();
@@ -1709,12 +1709,12 @@ namespace JBodForm
 
         private void DelIP(object sender, System.EventArgs e)
         {
-            //宣告data、data2、ipIp為字串
+            //宣告data、ipFileDir、ipIp為字串
             string data;
-            string data2;
+            string ipFileDir;
             string ipIp;
             //宣告ipip2為字串
-            string ipip2 = null;
+            string newIpList = null;
             //宣告count為int
             int count;
             //宣告myfs2為FileStream
@@ -1743,7 +1743,7 @@ namespace JBodForm
             //宣告ip為字串
             string ip = null;
             //宣告data2為字串
-            data2 = null;
+            ipFileDir = null;
             //宣告ipIp為字串
             ipIp = null;
 
@@ -1766,12 +1766,12 @@ namespace JBodForm
                     //若myConfirm等於yes
                     if (myConfirm == DialogResult.Yes)
                     {
-                        data2 = "IPList.txt";
+                        ipFileDir = "IPList.txt";
 
                         //將ipip2設定為空字串
-                        ipip2 = "";
+                        newIpList = "";
                         //初始化myfs2指定
-                        myfs2 = new FileStream(data2, FileMode.Open);
+                        myfs2 = new FileStream(ipFileDir, FileMode.Open);
                         //初始化sr為StreamReader，並呼叫其StreamReader
                         sr = new StreamReader(myfs2);
                         //初始化data為呼叫sr
@@ -1799,28 +1799,28 @@ namespace JBodForm
                             }
                             else
                             {
-                                if (ipip2 == "")
+                                if (newIpList == "")
                                 {
                                     //將ipIp指定給ipip2
-                                    ipip2 = ipIp;
+                                    newIpList = ipIp;
                                 }
                                 else
                                 {
                                     //將ipip2連接ipIp
-                                    ipip2 = ipip2 + "," + ipIp;
+                                    newIpList = newIpList + "," + ipIp;
                                 }
                             }
                         }
 
 
                         //初始化myfs為FileStream
-                        myfs = new FileStream(data2, FileMode.Create);
+                        myfs = new FileStream(ipFileDir, FileMode.Create);
                         //初始化mySW為StreamWriter
                         mySW = new StreamWriter(myfs);
                         //顯示ipip2
-                        Debug.WriteLine(ipip2);
+                        Debug.WriteLine(newIpList);
                         //寫入ipip2做StreamWriter
-                        mySW.Write(ipip2);
+                        mySW.Write(newIpList);
                         //沖洗data
                         mySW.Flush();
                         //呼叫mySW的Close方法
@@ -1869,13 +1869,13 @@ namespace JBodForm
             //宣告sr為StreamReader
             StreamReader sr;
             //宣告mySW為TreeNode
-            TreeNode mySW;
+            TreeNode allNode;
             //宣告tmpStr為字串
             string tmpStr;
             //宣告ex3為Exception
             Exception ex3;
             //宣告b為char陣列，大小為1，內容為逗號
-            char[] b = new char[1]{',' };
+            char[] splitstr = new char[1]{',' };
             System.Diagnostics.Debug.WriteLine("IP list loading...");
 
             try
@@ -1900,12 +1900,12 @@ namespace JBodForm
                 //清除ipListTree的節點
                 ipListTree.Nodes.Clear();
                 //初始化mySW為TreeNode
-                mySW = new TreeNode("ALL");
+                allNode = new TreeNode("ALL");
 
                 if (line != " ")
                 {
                     //以逗號切割line
-                    data = line.Split(b);
+                    data = line.Split(splitstr);
                     //計數初始為0
                     i = 0;
 
@@ -1918,13 +1918,13 @@ namespace JBodForm
                         if (tmpStr1 != "")
                         {
                             //將tmpStr1加入mySW的節點，並刪除開頭或結尾上的空白
-                            mySW.Nodes.Add(new TreeNode(tmpStr1.Trim()));
+                            allNode.Nodes.Add(new TreeNode(tmpStr1.Trim()));
                         }
                     }
                 }
 
                 //將mySW加入ipListTree
-                ipListTree.Nodes.Add(mySW);
+                ipListTree.Nodes.Add(allNode);
             }
             //例外狀況發生
             catch (System.Exception ex)
@@ -1951,7 +1951,7 @@ namespace JBodForm
             mySnmp.ShowDialog();
         }
 
-        private void JBodGUI_Closeing(object sender, FormClosingEventArgs e)
+        private void JBodGUI_Closing(object sender, FormClosingEventArgs e)
         {
             WriteConfXml();
         }
@@ -2054,7 +2054,7 @@ namespace JBodForm
         {
             int count;
 
-            GUIConf myXML = null;
+            GUIConf guiConf = null;
 
             //宣告splitstr為字元陣列
             char[] splitstr = new char[1] { ';' };
@@ -2082,18 +2082,18 @@ namespace JBodForm
             ex = null;
             try
             {
-                myXML = new GUIConf();
+                guiConf = new GUIConf();
                 //指定SMTP的來源為設定檔的位置與Port
-                myMailClient = new SmtpClient((myXML.smtpIp), Convert.ToInt32(myXML.smtpPort));
+                myMailClient = new SmtpClient((guiConf.smtpIp), Convert.ToInt32(guiConf.smtpPort));
 
                 //初始化myMail
                 myMail = new MailMessage();
 
                 //指定MailFrom為設定檔的sender
-                myMail.From = new MailAddress(myXML.sender);
+                myMail.From = new MailAddress(guiConf.sender);
 
                 //指定MailTo為設定檔的recipient
-                tmpData = myXML.recipient.Trim();
+                tmpData = guiConf.recipient.Trim();
 
                 mailAddr = tmpData.Split(splitstr);
 
@@ -2248,9 +2248,9 @@ namespace JBodForm
             //宣告myReceiver為Receiver
             Receiver myReceiver = null;
             //宣告myVoltage為int，作為link資料的索引
-            int myVoltage;
+            int linkIndex;
 
-            float myIntVoltage;
+            float myVoltage;
             //宣告infoIndex為int
             int infoIndex;
 
@@ -2262,7 +2262,7 @@ namespace JBodForm
             //宣告tmpPhy、tmpLink、tmpTemp、tmpFan、tmpPwr及tmpVoltage為字串陣列
             string[] tmpPhy, tmpLink, tmpTemp, tmpFan, tmpPwr, tmpVoltage;
 
-            GUIConf myXML;
+            GUIConf guiConf;
 
             //宣告splitSpace、splitComma為char陣列，內容為空白與逗號
             char[] splitSpace = new char[1] { ' ' };
@@ -2280,11 +2280,11 @@ namespace JBodForm
             //初始化myReceiver
             myReceiver = new Receiver();
 
-            myXML = new GUIConf();
+            guiConf = new GUIConf();
             //初始化count為0
             count = 0;
             //初始化myVoltage為0
-            myVoltage = 0;
+            linkIndex = 0;
 
             data = null;
 
@@ -2453,7 +2453,7 @@ namespace JBodForm
                     myReceiver.TempData = null;
                     if (sendTempFailMsg == null)
                     {
-                        myXML.tempFailSent = "false";
+                        guiConf.tempFailSent = "false";
                     }
                 }
 
@@ -2519,7 +2519,7 @@ namespace JBodForm
                     myReceiver.FanData = null;
                     if (sendFanFailMsg == null)
                     {
-                        myXML.fanFailSent = "false";
+                        guiConf.fanFailSent = "false";
                     }
                 }
 
@@ -2568,7 +2568,7 @@ namespace JBodForm
                     myReceiver.PwrData = null;
                     if (sendPwrFailMsg == null)
                     {
-                        myXML.pwrFailSent = "false";
+                        guiConf.pwrFailSent = "false";
                     }
                 }
                 //若myReceiver的VoltageData不為null
@@ -2615,13 +2615,13 @@ namespace JBodForm
                                 {
                                     try
                                     {
-                                        myIntVoltage = float.Parse(temp[1]);
+                                        myVoltage = float.Parse(temp[1]);
 
                                         if (temp[0].IndexOf("5V") > -1)
                                         {
                                             max = 5 + (5 * 0.05) + 0.05;
                                             min = 5 - (5 * 0.05) - 0.05;
-                                            if (myIntVoltage > max || myIntVoltage < min)
+                                            if (myVoltage > max || myVoltage < min)
                                             {
                                                 sendVoltageFailMsg = "Detect voltage not normal.";
                                             }
@@ -2630,7 +2630,7 @@ namespace JBodForm
                                         {
                                             max = 3.3 + (3.3 * 0.07) + 0.05;
                                             min = 3.3 - (3.3 * 0.07) - 0.05;
-                                            if (myIntVoltage > max || myIntVoltage < min)
+                                            if (myVoltage > max || myVoltage < min)
                                             {
                                                 sendVoltageFailMsg = "Detect voltage not normal.";
                                             }
@@ -2639,7 +2639,7 @@ namespace JBodForm
                                         {
                                             max = 12 + (12 * 0.1) + 0.05;
                                             min = 12 - (12 * 0.1) - 0.05;
-                                            if (myIntVoltage > max || myIntVoltage < min)
+                                            if (myVoltage > max || myVoltage < min)
                                             {
                                                 sendVoltageFailMsg = "Detect voltage not normal.";
                                             }
@@ -2658,7 +2658,7 @@ namespace JBodForm
                         btnRescan.Show();
                         if (sendVoltageFailMsg == null)
                         {
-                            myXML.voltageFailSent = "false";
+                            guiConf.voltageFailSent = "false";
                         }
                     }
                     //設定myReceiver的VoltageData為null
@@ -2670,7 +2670,7 @@ namespace JBodForm
                 if (myReceiver.LinkData != null && myReceiver.PhyData != null)
                 {
                     System.Diagnostics.Debug.WriteLine("\nInsert phy grid");
-                    myVoltage = 0;
+                    linkIndex = 0;
                     //初始化step為0
                     myStep = 0;
                     //找出"link"的位置
@@ -2720,10 +2720,10 @@ namespace JBodForm
                                 tmpRows[3] = temp[3];
                                 tmpRows[4] = temp[4];
                                 tmpRows[5] = temp[5].Trim();
-                                tmpRows[6] = tmpLink[myVoltage].Trim();
+                                tmpRows[6] = tmpLink[linkIndex].Trim();
                                 phyGrid.Rows.Add(tmpRows);
                                 //移動到下一個位置
-                                myVoltage = myVoltage + 1;
+                                linkIndex = linkIndex + 1;
 
                             }
                         }
@@ -2744,11 +2744,11 @@ namespace JBodForm
             string receivedata = null;
             string tmp, ipTmp;
             int myStep;
-            GUIConf myXML;
+            GUIConf guiConf;
             float myVoltage;
             Socket srvr = null;
 
-            string data = null, ipIpList;
+            string data = null, snmpRecvIp;
             Boolean foundIp, sendCmd, sendSnmp, sendMail;
 
             Receiver myReceiver = null;
@@ -2795,17 +2795,17 @@ namespace JBodForm
                 sr = new StreamReader(myfs);
 
                 myReceiver = new Receiver();
-                myXML = new GUIConf();
+                guiConf = new GUIConf();
 
                 srvr = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 
-                ipIpList = null;
-                ipIpList = myXML.snmpRecvIp;
-                if (myXML.enMail == "true")
+                snmpRecvIp = null;
+                snmpRecvIp = guiConf.snmpRecvIp;
+                if (guiConf.enMail == "true")
                 {
                     sendMail = true;
                 }
-                if (myXML.enSnmp == "true")
+                if (guiConf.enSnmp == "true")
                 {
                     sendSnmp = true;
                 }
@@ -2973,7 +2973,7 @@ namespace JBodForm
                                                     }
                                                     if (sendTempFailMsg == null)
                                                     {
-                                                        myXML.tempFailSent = "false";
+                                                        guiConf.tempFailSent = "false";
                                                     }
                                                 }
                                                 else if (ipTmp.IndexOf("fan") > -1)
@@ -3025,7 +3025,7 @@ namespace JBodForm
                                                     }
                                                     if (sendFanFailMsg == null)
                                                     {
-                                                        myXML.fanFailSent = "false";
+                                                        guiConf.fanFailSent = "false";
                                                     }
                                                 }
                                                 else if (ipTmp.IndexOf("power") > -1)
@@ -3067,7 +3067,7 @@ namespace JBodForm
                                                     }
                                                     if (sendPwrFailMsg == null)
                                                     {
-                                                        myXML.pwrFailSent = "false";
+                                                        guiConf.pwrFailSent = "false";
                                                     }
                                                 }
                                                 else if (ipTmp.IndexOf("voltage") > -1)
@@ -3145,7 +3145,7 @@ namespace JBodForm
                                                         }
                                                         if (sendVoltageFailMsg == null)
                                                         {
-                                                            myXML.voltageFailSent = "false";
+                                                            guiConf.voltageFailSent = "false";
                                                         }
                                                     }
                                                 }
@@ -3176,7 +3176,7 @@ namespace JBodForm
                             //關閉客戶端連線
                             srvr.Close();
 
-                            if (sendPwrFailMsg != null && myXML.pwrFailSent == "false")
+                            if (sendPwrFailMsg != null && guiConf.pwrFailSent == "false")
                             {
                                 if (sendMail)
                                 {
@@ -3184,21 +3184,21 @@ namespace JBodForm
                                 }
                                 if (sendSnmp)
                                 {
-                                    SendSnmp(ipIpList, sendPwrFailMsg);
+                                    SendSnmp(snmpRecvIp, sendPwrFailMsg);
                                 }
 
                                 if (sendSnmp || sendMail)
                                 {
-                                    myXML.pwrFailSent = "true";
+                                    guiConf.pwrFailSent = "true";
                                 }
                                 sendPwrFailMsg = null;
                             }
                             else if (sendPwrFailMsg == null)
                             {
-                                myXML.pwrFailSent = "false";
+                                guiConf.pwrFailSent = "false";
                             }
 
-                            if (sendFanFailMsg != null && myXML.fanFailSent == "false")
+                            if (sendFanFailMsg != null && guiConf.fanFailSent == "false")
                             {
                                 if (sendMail)
                                 {
@@ -3206,20 +3206,20 @@ namespace JBodForm
                                 }
                                 if (sendSnmp)
                                 {
-                                    SendSnmp(ipIpList, sendFanFailMsg);
+                                    SendSnmp(snmpRecvIp, sendFanFailMsg);
                                 }
                                 if (sendSnmp || sendMail)
                                 {
-                                    myXML.fanFailSent = "true";
+                                    guiConf.fanFailSent = "true";
                                 }
                                 sendFanFailMsg = null;
                             }
                             else if (sendFanFailMsg == null)
                             {
-                                myXML.fanFailSent = "false";
+                                guiConf.fanFailSent = "false";
                             }
 
-                            if (sendTempFailMsg != null && myXML.tempFailSent == "false")
+                            if (sendTempFailMsg != null && guiConf.tempFailSent == "false")
                             {
                                 if (sendMail)
                                 {
@@ -3227,21 +3227,21 @@ namespace JBodForm
                                 }
                                 if (sendSnmp)
                                 {
-                                    SendSnmp(ipIpList, sendTempFailMsg);
+                                    SendSnmp(snmpRecvIp, sendTempFailMsg);
                                 }
                                 if (sendSnmp || sendMail)
                                 {
-                                    myXML.tempFailSent = "true";
+                                    guiConf.tempFailSent = "true";
                                 }
                                 sendTempFailMsg = null;
 
                             }
                             else if (sendTempFailMsg == null)
                             {
-                                myXML.tempFailSent = "false";
+                                guiConf.tempFailSent = "false";
                             }
 
-                            if (sendVoltageFailMsg != null && myXML.voltageFailSent == "false")
+                            if (sendVoltageFailMsg != null && guiConf.voltageFailSent == "false")
                             {
                                 if (sendMail)
                                 {
@@ -3249,17 +3249,17 @@ namespace JBodForm
                                 }
                                 if (sendSnmp)
                                 {
-                                    SendSnmp(ipIpList, sendVoltageFailMsg);
+                                    SendSnmp(snmpRecvIp, sendVoltageFailMsg);
                                 }
                                 if (sendSnmp || sendMail)
                                 {
-                                    myXML.voltageFailSent = "true";
+                                    guiConf.voltageFailSent = "true";
                                 }
                                 sendVoltageFailMsg = null;
                             }
                             else if (sendVoltageFailMsg == null)
                             {
-                                myXML.voltageFailSent = "false";
+                                guiConf.voltageFailSent = "false";
                             }
                         }
                         else
@@ -3298,7 +3298,7 @@ namespace JBodForm
                 return;
             }
 
-            try { el(); }
+            try { DisposeComponents(); }
             finally
             {
                 base.Dispose(disposing);

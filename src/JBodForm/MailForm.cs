@@ -60,7 +60,7 @@ namespace JBodForm
             }
         }
         //Close dialog
-        private void button2_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             this.Close();
         }

@@ -119,7 +119,7 @@ namespace JBodForm
             this.Controls.Add(this.chkEnSnmp);
             this.Name = "SNMPForm";
             this.Text = "SNMP";
-            this.Load += new System.EventHandler(this.SnmpMail_Load);
+            this.Load += new System.EventHandler(this.SNMPForm_Load);
             this.flowLayoutPanel1.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -148,7 +148,7 @@ namespace JBodForm
         }
         private void btnOk_Click(object sender, EventArgs e)
         {
-            GUIConf sw = null;
+            GUIConf gc = null;
             string SerRecvIp = null;
            
             try
@@ -160,16 +160,16 @@ namespace JBodForm
                     return;
                 }
 
-                 sw = new GUIConf();
+                 gc = new GUIConf();
                 if (this.chkEnSnmp.Checked == true)
                 {
-                    sw.enSnmp = "true";
+                    gc.enSnmp = "true";
                 }
                 else
                 {
-                    sw.enSnmp = "false";
+                    gc.enSnmp = "false";
                 }
-                sw.snmpRecvIp  = SerRecvIp;
+                gc.snmpRecvIp  = SerRecvIp;
                 
                 this.Close();
             }
@@ -179,14 +179,14 @@ namespace JBodForm
                 return;
             }
         }
-        private void SnmpMail_Load(object sender, EventArgs e)
+        private void SNMPForm_Load(object sender, EventArgs e)
         { 
-            GUIConf sw=null;
+            GUIConf gc=null;
             bool enSnmp;
             try
             {
-                sw = new GUIConf();
-                if (sw.enSnmp == "true")
+                gc = new GUIConf();
+                if (gc.enSnmp == "true")
                 {
                     enSnmp = true;
                 }
@@ -195,7 +195,7 @@ namespace JBodForm
                     enSnmp = false;
                 }
                 this.chkEnSnmp.Checked = enSnmp;
-                this.txtRecvIp.Text = sw.snmpRecvIp ;
+                this.txtRecvIp.Text = gc.snmpRecvIp ;
             }
             catch (Exception err)
             {
