@@ -34,6 +34,11 @@ public abstract class AppTest : IDisposable
         "power=PSU 1,ok,PSU 2,ok",
         "voltage=5V,5.02,3.3V,3.31,12V,11.94" };
 
+    // The view worker (Form1.Do_Work) never returns and spins once its socket is closed; at the
+    // end of each test it is parked in a receive on a connection that stays silent.
+    static readonly TcpListener park = new TcpListener(IPAddress.Loopback, 0);
+    static readonly List<Socket> parked = new List<Socket>();
+
     readonly string oldDir;
     readonly List<Process> devices = new List<Process>();
     readonly List<IDisposable> owned = new List<IDisposable>();
@@ -72,6 +77,14 @@ public abstract class AppTest : IDisposable
         boxTimer.Dispose();
         foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
         {
+            if (f is Form1 && Get<System.ComponentModel.BackgroundWorker>(f, "backgroundWorker1").IsBusy)
+            {
+                Socket silent = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                park.Start();
+                silent.Connect((IPEndPoint)park.LocalEndpoint);
+                parked.Add(park.AcceptSocket());
+                typeof(Form1).GetField("mySocket", All).SetValue(f, silent);
+            }
             f.Close();
         }
         Pump(100);
