@@ -894,7 +894,6 @@ namespace JBodForm
             XmlTextReader xmlReader = null;
             string tmp = null;
             GUIConf guiConf = null;
-            Exception Ex = null;
 
             guiConf = new GUIConf();
 
@@ -958,24 +957,20 @@ namespace JBodForm
             }
             catch (System.Exception ex)
             {
-                Ex = ex;
                 xmlReader.Close();
-                Debug.WriteLine("Form1_OnLoad Error MSG:" + Ex.Message);
+                Debug.WriteLine("Form1_OnLoad Error MSG:" + ex.Message);
             }
         }
 
         private void Form1_OnShown(object sender, System.EventArgs e)
         {
-            Exception Ex = null;
-
             try
             {
 
             }
             catch (System.Exception ex)
             {
-                Ex = ex;
-                Debug.WriteLine("Form1_OnShown Error MSG:" + Ex.Message);
+                Debug.WriteLine("Form1_OnShown Error MSG:" + ex.Message);
             }
         }        
 
@@ -991,9 +986,6 @@ namespace JBodForm
             int tempNum = 0;
             //宣告tempStr為字串陣列
             string[] tempStr = null;
-
-            //ex為Exception
-            Exception ex = null;
 
             //宣告tmpInfo為字串陣列
             String[] tmpInfo = null;
@@ -1051,9 +1043,8 @@ namespace JBodForm
                     }
                 }
             }
-            catch (System.Exception ex1)
+            catch (System.Exception ex)
             {
-                ex = ex1;
                 Debug.WriteLine("Write Grid 2 Error MSG:" + ex.Message);
             }
 
@@ -1073,14 +1064,8 @@ namespace JBodForm
 
             Form1.SocketEvent mySocketEvent = null;
 
-            //宣告ex為例外
-            Exception ex = null;
-
             //宣告data為Null
             data = null;
-
-            //宣告ex為Null
-            ex = null;
 
             // 初始化sendagain為false
             sendAgain = false;
@@ -1198,9 +1183,8 @@ namespace JBodForm
                     }
                 }
                 //例外處理
-                catch (Exception ex1)
+                catch (Exception ex)
                 {
-                    ex = ex1;
                     Debug.WriteLine("Error MSG:" + ex.Message);
                 }
             }
@@ -1215,7 +1199,6 @@ namespace JBodForm
         {
             //宣告ipIp為字串
             string ipIp;
-            Exception ex = null;
 
             //宣告ping為ping
             PingReply res;
@@ -1351,17 +1334,14 @@ namespace JBodForm
                     }
                 }
             }
-            catch (System.Exception ex1)
+            catch (System.Exception ex)
             {
-                ex = ex1;
                 Debug.WriteLine("After Selected Error MSG:" + ex.Message);
             }
         }
 
         private void btnRescan_Click(object sender, System.EventArgs e)
         {
-            Exception ex = null;
-
             try
             {
                 if (linkIp != null)
@@ -1385,9 +1365,8 @@ namespace JBodForm
                     }
                 }
             }
-            catch (System.Exception ex1)
+            catch (System.Exception ex)
             {
-                ex = ex1;
                 Debug.WriteLine("Rescan Failure! msg:" + ex.Message);
             }
         }
@@ -1399,16 +1378,10 @@ namespace JBodForm
             byte[] data;
             String tmpStr = null;
             int rec;
-            //宣告ex為Exception
-            Exception ex = null;
-            Exception ex2 = null;
 
             //宣告連線的資料為Null
             data = null;
             tmpStr = null;
-
-            //測試連線的例外
-            ex = null;
 
             try
             {
@@ -1425,9 +1398,8 @@ namespace JBodForm
                 {
                     mySocket.Connect(ip, 23);
                 }
-                catch (System.Exception ex1)
+                catch (System.Exception ex)
                 {
-                    ex = ex1;
                     MessageBox.Show("Connection Failure! msg:" + ex.Message);
                     return;
                 }
@@ -1457,10 +1429,9 @@ namespace JBodForm
                     }
                 }
             }
-            catch (System.Exception ex3)
+            catch (System.Exception ex)
             {
-                ex2 = ex3;
-                Debug.WriteLine("Error MSG:" + ex2.Message);
+                Debug.WriteLine("Error MSG:" + ex.Message);
             }
         }
 
@@ -1496,9 +1467,6 @@ namespace JBodForm
 
             //宣告requestdata為位元資料
             byte[] requestdata;
-
-            //宣告ex為例外
-            Exception ex;
 
             //宣告res為ping
             PingReply res;
@@ -1547,9 +1515,6 @@ namespace JBodForm
 
             //初始化srvr為Null
             srvr = null;
-
-            //初始化ex為Null
-            ex = null;
 
             //初始化requestdata為Null
             requestdata = null;
@@ -1615,9 +1580,8 @@ namespace JBodForm
                             // 連線srvr
                             srvr.Connect(ipIp, 23);
                         }
-                        catch (System.Exception ex1)
+                        catch (System.Exception ex)
                         {
-                            ex = ex1;
                             MessageBox.Show("Connection Failure! Error MSG:" + ex.Message);
                             srvr.Close();
                             continue;
@@ -1689,9 +1653,8 @@ namespace JBodForm
                 }
             }
             //例外
-            catch (System.Exception ex1)
+            catch (System.Exception ex)
             {
-                ex = ex1;
                 Debug.Write("Get All Node Info failure! Error MSG:" + ex.Message);
             }
         }
@@ -1738,8 +1701,6 @@ namespace JBodForm
             myfs = null;
             //宣告splitstr為字元陣列
             char[] splitstr = new char[1] { ',' };
-            //宣告ex2為例外
-            Exception ex2 = null;
             //宣告ip為字串
             string ip = null;
             //宣告data2為字串
@@ -1848,10 +1809,9 @@ namespace JBodForm
                 }
             }
             //例外狀況發生時執行
-            catch (System.Exception ex3)
+            catch (System.Exception ex)
             {
-                ex2 = ex3;
-                Debug.Write("Delete IP failure! Error MSG:" + ex2.Message);
+                Debug.Write("Delete IP failure! Error MSG:" + ex.Message);
             }
         }
 
@@ -1872,8 +1832,6 @@ namespace JBodForm
             TreeNode allNode;
             //宣告tmpStr為字串
             string tmpStr;
-            //宣告ex3為Exception
-            Exception ex3;
             //宣告b為char陣列，大小為1，內容為逗號
             char[] splitstr = new char[1]{',' };
             System.Diagnostics.Debug.WriteLine("IP list loading...");
@@ -1929,9 +1887,8 @@ namespace JBodForm
             //例外狀況發生
             catch (System.Exception ex)
             {
-                ex3 = ex;
                 //顯示MSG
-                System.Diagnostics.Debug.WriteLine("Error MSG:" + ex3.Message);
+                System.Diagnostics.Debug.WriteLine("Error MSG:" + ex.Message);
             }
         }
 
@@ -1960,8 +1917,6 @@ namespace JBodForm
         {
             XmlTextWriter xmlWriter = null;
             GUIConf guiConf = null;
-
-            Exception Ex = null;
 
             try
             {
@@ -2017,19 +1972,16 @@ namespace JBodForm
             }
             catch (System.Exception ex)
             {
-                Ex = ex;
                 if (xmlWriter != null)
                 {
                     xmlWriter.Close();
                 }
-                Debug.WriteLine("Error MSG:" + Ex.Message);
+                Debug.WriteLine("Error MSG:" + ex.Message);
             }
         }
 
         private void Monitor_Tick(object sender, EventArgs e)
         {
-            //宣告ex為Exception
-            Exception ex = null;
             try
             {
                 //若MonBG忙碌中，就先要求取消
@@ -2039,10 +1991,9 @@ namespace JBodForm
                 }
                 MonBG.RunWorkerAsync();
             }
-            //例外處理，ex等於ex1，Debug.WriteLine訊息
-            catch (System.Exception ex1)
+            //例外處理，Debug.WriteLine訊息
+            catch (System.Exception ex)
             {
-                ex = ex1;
                 Debug.WriteLine("Monitor Error MSG:" + ex.Message);
             }
             WriteConfXml();
@@ -2058,8 +2009,6 @@ namespace JBodForm
 
             //宣告splitstr為字元陣列
             char[] splitstr = new char[1] { ';' };
-            //宣告ex為例外
-            Exception ex = null;
             //宣告mailAddr為字串陣列
             string[] mailAddr = null;
             string tmpData = null;
@@ -2078,8 +2027,6 @@ namespace JBodForm
             tmp = null;
             // 初始化tmpData為Null
             tmpData = null;
-            // 初始化ex為Null
-            ex = null;
             try
             {
                 guiConf = new GUIConf();
@@ -2118,10 +2065,8 @@ namespace JBodForm
                 myMailClient.Send(myMail);
             }
             //例外狀況發生
-            catch (System.Exception ex1)
+            catch (System.Exception ex)
             {
-                ex = ex1;
-
                 Debug.WriteLine("Error MSG:" + ex.Message);
             }
         }
@@ -2129,8 +2074,6 @@ namespace JBodForm
         //以SNMPv2c Trap將msg送到ip的UDP 162埠
         public bool SendSnmp(string ip, string msg)
         {
-            //宣告ex為例外
-            Exception ex = null;
             UdpClient myUdpClient = null;
             //宣告各varbind及trap為位元資料
             byte[] upTimeBind = null;
@@ -2170,10 +2113,8 @@ namespace JBodForm
                 return true;
             }
             //例外狀況發生
-            catch (System.Exception ex1)
+            catch (System.Exception ex)
             {
-                ex = ex1;
-
                 Debug.WriteLine("Send SNMP Error MSG:" + ex.Message);
                 return false;
             }
@@ -2268,7 +2209,6 @@ namespace JBodForm
             char[] splitSpace = new char[1] { ' ' };
             char[] splitComma = new char[1] { ',' };
 
-            Exception ex = null;
             //宣告tmpRows、temp及filterStr為字串陣列
             string[] tmpRows = null;
 
@@ -2435,9 +2375,8 @@ namespace JBodForm
                                             sendTempFailMsg = "Detect the temperature reach 55 degress.";
                                         }
                                     }
-                                    catch (System.Exception ex1)
+                                    catch (System.Exception ex)
                                     {
-                                        ex = ex1;
                                         Debug.WriteLine("write temp grid error message:" + ex.Message);
                                     }
                                 }
@@ -2645,9 +2584,8 @@ namespace JBodForm
                                             }
                                         }
                                     }
-                                    catch (System.Exception ex1)
+                                    catch (System.Exception ex)
                                     {
-                                        ex = ex1;
                                         Debug.WriteLine("Update voltage grid Error MSG:" + ex.Message);
                                     }
                                 }
@@ -2732,9 +2670,8 @@ namespace JBodForm
                     myReceiver.PhyData = null;
                 }
             }
-            catch (System.Exception ex1)
+            catch (System.Exception ex)
             {
-                ex = ex1;
                 Debug.WriteLine("Write Grid Error MSG:" + ex.Message);
             }
         }
@@ -2767,8 +2704,6 @@ namespace JBodForm
 
             PingReply res = null;
             Ping ping = null;
-            //宣告ex為Exception
-            Exception ex = null;
 
             myStep = 0;
             j = 0;
@@ -2856,9 +2791,8 @@ namespace JBodForm
                             }
                         }
                         //客戶端連線發生exception
-                        catch (System.Exception ex1)
+                        catch (System.Exception ex)
                         {
-                            ex = ex1;
                             Debug.WriteLine("Connection Failure! Error MSG:" + ex.Message);
                             srvr.Close();
                             foundIp = false;
@@ -2961,9 +2895,8 @@ namespace JBodForm
                                                                             sendTempFailMsg = "Detect the temperature reach 55 degress. IP:" + tmpStr1;
                                                                         }
                                                                     }
-                                                                    catch (System.Exception ex1)
+                                                                    catch (System.Exception ex)
                                                                     {
-                                                                        ex = ex1;
                                                                         Debug.WriteLine("Monitor temp error message:" + ex.Message);
                                                                     }
                                                                 }
@@ -3132,10 +3065,8 @@ namespace JBodForm
                                                                             }
                                                                         }
                                                                     }
-                                                                    catch (System.Exception ex1)
+                                                                    catch (System.Exception ex)
                                                                     {
-                                                                        ex = ex1;
-
                                                                         Debug.WriteLine("Monitor voltage error message:" + ex.Message);
                                                                     }
 
@@ -3275,9 +3206,8 @@ namespace JBodForm
 
             }
             //例外狀況發生
-            catch (System.Exception ex1)
+            catch (System.Exception ex)
             {
-                ex = ex1;
                 Debug.WriteLine("Monitor error message:" + ex.Message);
                 //要求取消背景worker
                 MonBG.CancelAsync();
