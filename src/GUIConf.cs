@@ -1,7 +1,3 @@
-using System.Net.NetworkInformation;
-using System.Runtime.Remoting.Messaging;
-using System.Windows.Forms;
-
 /// <summary> 
 /// GUIConf holds the shared GUI configuration values
 /// </summary>

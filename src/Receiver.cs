@@ -1,5 +1,3 @@
-using System.Windows.Forms;
-
     delegate void SocketEH(string str);
     delegate void SocketEH2(string str);
 

@@ -1161,7 +1161,7 @@ namespace JBodForm
 
                                 if (sendAgain)
                                 {
-                                    if (Form1.JBodCmdNum >= 9)
+                                    if (Form1.JBodCmdNum >= Form1.JBodCmds.Length)
                                     {
                                         Form1.JBodCmdNum = 0;
                                         myReceiver.SendFinish = true;
@@ -1441,7 +1441,6 @@ namespace JBodForm
 
             if (msg != null)
             {
-                data = new byte[256];
                 data = System.Text.Encoding.Unicode.GetBytes(msg);
 
                 if (mySocket.Connected)
@@ -1606,8 +1605,6 @@ namespace JBodForm
 
                                     if (data.IndexOf("Password") > -1)
                                     {
-                                        //初始化requestdata為指定位元組陣列大小
-                                        requestdata = new byte[256];
                                         //指派輸入密碼的字串給requestdata
                                         requestdata = System.Text.Encoding.Unicode.GetBytes("DEVICE_PASSWORD\r\n");
                                         //將requestdata傳送srvr
@@ -1622,8 +1619,6 @@ namespace JBodForm
                                         //若sendLink為true
                                         if (sendLink)
                                         {
-                                            //初始化requestdata為指定位元組陣列大小
-                                            requestdata = new byte[256];
                                             //指派requestdata Unicode的gui info\r\n
                                             requestdata = System.Text.Encoding.Unicode.GetBytes("gui info\r\n");
                                             //發送requestdata
@@ -2031,7 +2026,7 @@ namespace JBodForm
             {
                 guiConf = new GUIConf();
                 //指定SMTP的來源為設定檔的位置與Port
-                myMailClient = new SmtpClient((guiConf.smtpIp), Convert.ToInt32(guiConf.smtpPort));
+                myMailClient = new SmtpClient(guiConf.smtpIp, Convert.ToInt32(guiConf.smtpPort));
 
                 //初始化myMail
                 myMail = new MailMessage();
@@ -2179,7 +2174,6 @@ namespace JBodForm
 
         private void UpGridTimer_Tick(object sender, EventArgs e)
         {
-            Boolean mycase = true;
             //宣告data為字串
             string data;
 
@@ -2233,7 +2227,7 @@ namespace JBodForm
 
             try
             {
-                if (myReceiver.SendFinish == mycase)
+                if (myReceiver.SendFinish)
                 {
                     labJbodGuiStatus.Text = "UG: Ready";
                 }
@@ -2734,7 +2728,6 @@ namespace JBodForm
 
                 srvr = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 
-                snmpRecvIp = null;
                 snmpRecvIp = guiConf.snmpRecvIp;
                 if (guiConf.enMail == "true")
                 {
@@ -2802,7 +2795,7 @@ namespace JBodForm
                         if (foundIp)
                         {
                             System.Diagnostics.Debug.WriteLine("Host Exists 1");
-                            while (j < 8)
+                            while (j < JBodMonCmds.Length)
                             {
                                 //如果srvr連線成功
                                 if (srvr.Connected)
@@ -2820,7 +2813,7 @@ namespace JBodForm
                                         //若出現密碼提示，就送出密碼
                                         if (ipTmp.IndexOf("Password") > -1)
                                         {
-                                            byte[] strRequestdata = new byte[256];
+                                            byte[] strRequestdata;
                                             strRequestdata = System.Text.Encoding.Unicode.GetBytes("DEVICE_PASSWORD\r\n");
 
                                             srvr.Send(strRequestdata);
@@ -2832,7 +2825,7 @@ namespace JBodForm
                                             //第一次出現提示字元時送出第一個命令
                                             if (sendCmd)
                                             {
-                                                byte[] strRequestdata = new byte[256];
+                                                byte[] strRequestdata;
 
                                                 strRequestdata = System.Text.Encoding.Unicode.GetBytes(JBodMonCmds[j]);
                                                 srvr.Send(strRequestdata);
@@ -3083,9 +3076,9 @@ namespace JBodForm
                                                 //移到下一個命令
                                                 j = j + 1;
                                                 //送出下一個命令
-                                                if (j < 8)
+                                                if (j < JBodMonCmds.Length)
                                                 {
-                                                    byte[] strRequestdata = new byte[256];
+                                                    byte[] strRequestdata;
                                                     System.Diagnostics.Debug.WriteLine(JBodMonCmds[j]);
                                                     strRequestdata = System.Text.Encoding.Unicode.GetBytes(JBodMonCmds[j]);
                                                     srvr.Send(strRequestdata);
@@ -3255,18 +3248,6 @@ namespace JBodForm
 
         static Form1()
         {
-            tmpStr = null;
-            linkIp = null;
-            infoData = null;
-            linkData = null;
-            nowConIp = null;
-            receivedata = null;
-            sendPwrFailMsg = null;
-            sendFanFailMsg = null;
-            sendTempFailMsg = null;
-            sendVoltageFailMsg = null;
-            JBodCmdNum = 0;
-            JBodCmds = new string[9];
             JBodCmds[0] = "DEVICE_PASSWORD\r\n";
             JBodCmds[1] = "gui info\r\n";
             JBodCmds[2] = "gui dev\r\n";
@@ -3276,7 +3257,6 @@ namespace JBodForm
             JBodCmds[6] = "gui fan\r\n";
             JBodCmds[7] = "gui power\r\n";
             JBodCmds[8] = "gui voltage\r\n";
-            JBodMonCmds = new string[8];
             JBodMonCmds[0] = "gui info\r\n";
             JBodMonCmds[1] = "gui dev\r\n";
             JBodMonCmds[2] = "gui counters\r\n";

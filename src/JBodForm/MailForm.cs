@@ -47,7 +47,7 @@ namespace JBodForm
                 gc = new GUIConf();
                 // Only the exact string "true" checks the box; null or anything else leaves it
                 // unchecked.
-                chkMail.Checked = gc.enMail == "true" ? true : false;
+                chkMail.Checked = gc.enMail == "true";
                 this.txtSmtpIp.Text = gc.smtpIp;
                 this.txtSmtpPort.Text = gc.smtpPort;
                 this.txtSender.Text = gc.sender;
