@@ -27,27 +27,27 @@ namespace JBodForm
         {
             FileStream fsR=null;
             StreamReader srR = null;
-            string ipFileDir=null;
+            string ipFile=null;
             fsR = null;
             srR = null;
-            ipFileDir="IPList.txt";
+            ipFile="IPList.txt";
             // Ends true only if the last line read is non-empty; a missing or empty file leaves it
             // false.
-            bool exit=false;
+            bool ipExists=false;
             try
             {
                 //read existing target IP list
-                fsR = new FileStream(ipFileDir, FileMode.Open);
+                fsR = new FileStream(ipFile, FileMode.Open);
                 srR = new StreamReader(fsR);
                 string ip=null;
                 // Only the last line counts. "a,b" gives true, an empty file false, "a\n\n" false.
                 while (srR.Peek() != -1)
                 {
                     ip = srR.ReadLine();
-                    exit = true;
+                    ipExists = true;
                     if (ip.Length == 0)
                     {
-                        exit = false;
+                        ipExists = false;
                     }
                 }
                 srR.Close();
@@ -61,9 +61,9 @@ namespace JBodForm
             try 
             {
                 //add new target IP
-                FileStream fsA = new FileStream ( ipFileDir, FileMode.Append );
+                FileStream fsA = new FileStream ( ipFile, FileMode.Append );
                 StreamWriter sw = new StreamWriter(fsA);
-                if (exit) 
+                if (ipExists) 
                 {
                     sw.Write(',');
                 }

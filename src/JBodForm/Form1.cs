@@ -1667,11 +1667,11 @@ namespace JBodForm
 
         private void DelIP(object sender, System.EventArgs e)
         {
-            //宣告data、ipFileDir、ipIp為字串
+            //宣告data、ipFile、ipIp為字串
             string data;
-            string ipFileDir;
+            string ipFile;
             string ipIp;
-            //宣告ipip2為字串
+            //宣告newIpList為字串
             string newIpList = null;
             //宣告count為int
             int count;
@@ -1698,8 +1698,8 @@ namespace JBodForm
             char[] splitstr = new char[1] { ',' };
             //宣告ip為字串
             string ip = null;
-            //宣告data2為字串
-            ipFileDir = null;
+            //宣告ipFile為字串
+            ipFile = null;
             //宣告ipIp為字串
             ipIp = null;
 
@@ -1722,12 +1722,12 @@ namespace JBodForm
                     //若myConfirm等於yes
                     if (myConfirm == DialogResult.Yes)
                     {
-                        ipFileDir = "IPList.txt";
+                        ipFile = "IPList.txt";
 
-                        //將ipip2設定為空字串
+                        //將newIpList設定為空字串
                         newIpList = "";
                         //初始化myfs2指定
-                        myfs2 = new FileStream(ipFileDir, FileMode.Open);
+                        myfs2 = new FileStream(ipFile, FileMode.Open);
                         //初始化sr為StreamReader，並呼叫其StreamReader
                         sr = new StreamReader(myfs2);
                         //初始化data為呼叫sr
@@ -1757,12 +1757,12 @@ namespace JBodForm
                             {
                                 if (newIpList == "")
                                 {
-                                    //將ipIp指定給ipip2
+                                    //將ipIp指定給newIpList
                                     newIpList = ipIp;
                                 }
                                 else
                                 {
-                                    //將ipip2連接ipIp
+                                    //將newIpList連接ipIp
                                     newIpList = newIpList + "," + ipIp;
                                 }
                             }
@@ -1770,12 +1770,12 @@ namespace JBodForm
 
 
                         //初始化myfs為FileStream
-                        myfs = new FileStream(ipFileDir, FileMode.Create);
+                        myfs = new FileStream(ipFile, FileMode.Create);
                         //初始化mySW為StreamWriter
                         mySW = new StreamWriter(myfs);
-                        //顯示ipip2
+                        //顯示newIpList
                         Debug.WriteLine(newIpList);
-                        //寫入ipip2做StreamWriter
+                        //寫入newIpList做StreamWriter
                         mySW.Write(newIpList);
                         //沖洗data
                         mySW.Flush();
@@ -1823,11 +1823,11 @@ namespace JBodForm
             string[] data;
             //宣告sr為StreamReader
             StreamReader sr;
-            //宣告mySW為TreeNode
+            //宣告allNode為TreeNode
             TreeNode allNode;
             //宣告tmpStr為字串
             string tmpStr;
-            //宣告b為char陣列，大小為1，內容為逗號
+            //宣告splitstr為char陣列，大小為1，內容為逗號
             char[] splitstr = new char[1]{',' };
             System.Diagnostics.Debug.WriteLine("IP list loading...");
 
@@ -1852,7 +1852,7 @@ namespace JBodForm
                 fileStreams.Close();
                 //清除ipListTree的節點
                 ipListTree.Nodes.Clear();
-                //初始化mySW為TreeNode
+                //初始化allNode為TreeNode
                 allNode = new TreeNode("ALL");
 
                 if (line != " ")
@@ -1870,13 +1870,13 @@ namespace JBodForm
                         //如果tmpStr1不為空字串
                         if (tmpStr1 != "")
                         {
-                            //將tmpStr1加入mySW的節點，並刪除開頭或結尾上的空白
+                            //將tmpStr1加入allNode的節點，並刪除開頭或結尾上的空白
                             allNode.Nodes.Add(new TreeNode(tmpStr1.Trim()));
                         }
                     }
                 }
 
-                //將mySW加入ipListTree
+                //將allNode加入ipListTree
                 ipListTree.Nodes.Add(allNode);
             }
             //例外狀況發生
@@ -2182,7 +2182,7 @@ namespace JBodForm
 
             //宣告myReceiver為Receiver
             Receiver myReceiver = null;
-            //宣告myVoltage為int，作為link資料的索引
+            //宣告linkIndex為int，作為link資料的索引
             int linkIndex;
 
             float myVoltage;
@@ -2217,7 +2217,7 @@ namespace JBodForm
             guiConf = new GUIConf();
             //初始化count為0
             count = 0;
-            //初始化myVoltage為0
+            //初始化linkIndex為0
             linkIndex = 0;
 
             data = null;
@@ -2684,8 +2684,8 @@ namespace JBodForm
 
             Receiver myReceiver = null;
             int rec, j;
-            //宣告sck、sck2、temp及fanSpeed為字串陣列
-            string[] sck, sck2, temp, fanSpeed;
+            //宣告ips、values、temp及fanSpeed為字串陣列
+            string[] ips, values, temp, fanSpeed;
             double max, min;
 
             string line = null;
@@ -2750,9 +2750,9 @@ namespace JBodForm
                 if (data != "")
                 {
                     //以逗號切割IP清單
-                    sck = data.Split(splitComma);
+                    ips = data.Split(splitComma);
 
-                    foreach (string tmpStr1 in sck)
+                    foreach (string tmpStr1 in ips)
                     {
                         //初始化命令索引、接收資料與旗標
                         j = 0;
@@ -2865,9 +2865,9 @@ namespace JBodForm
                                                         tmp = tmp.Substring(0, tmp.IndexOf("cmd >"));
 
                                                         //以逗號切割資料
-                                                        sck2 = tmp.Split(splitComma);
+                                                        values = tmp.Split(splitComma);
 
-                                                        foreach (string tmpStr2 in sck2)
+                                                        foreach (string tmpStr2 in values)
                                                         {
 
                                                             temp[myStep] = tmpStr2;
@@ -2917,9 +2917,9 @@ namespace JBodForm
                                                     {
                                                         tmp = tmp.Substring(0, tmp.IndexOf("cmd >"));
 
-                                                        sck2 = tmp.Split(splitComma);
+                                                        values = tmp.Split(splitComma);
 
-                                                        foreach (string tmpStr2 in sck2)
+                                                        foreach (string tmpStr2 in values)
                                                         {
                                                             temp[myStep] = tmpStr2;
 
@@ -2973,9 +2973,9 @@ namespace JBodForm
                                                         tmp = tmp.Substring(0, tmp.IndexOf("cmd >"));
 
                                                         //以逗號切割資料
-                                                        sck2 = tmp.Split(splitComma);
+                                                        values = tmp.Split(splitComma);
 
-                                                        foreach (string tmpStr2 in sck2)
+                                                        foreach (string tmpStr2 in values)
                                                         {
                                                             temp[myStep] = tmpStr2;
 
@@ -3013,9 +3013,9 @@ namespace JBodForm
                                                     {
                                                         tmp = tmp.Substring(0, tmp.IndexOf("cmd >"));
                                                         //以逗號切割資料
-                                                        sck2 = tmp.Split(splitComma);
+                                                        values = tmp.Split(splitComma);
 
-                                                        foreach (string tmpStr2 in sck2)
+                                                        foreach (string tmpStr2 in values)
                                                         {
                                                             temp[myStep] = tmpStr2;
 

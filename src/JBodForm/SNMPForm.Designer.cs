@@ -149,12 +149,12 @@ namespace JBodForm
         private void btnOk_Click(object sender, EventArgs e)
         {
             GUIConf gc = null;
-            string SerRecvIp = null;
+            string strRecvIp = null;
            
             try
             {
-                SerRecvIp = this.txtRecvIp.Text.Trim();
-                if (SerRecvIp.Length == 0 && this.chkEnSnmp.Checked == true)
+                strRecvIp = this.txtRecvIp.Text.Trim();
+                if (strRecvIp.Length == 0 && this.chkEnSnmp.Checked == true)
                 {
                     MessageBox.Show("Please input receiver IP.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
@@ -169,7 +169,7 @@ namespace JBodForm
                 {
                     gc.enSnmp = "false";
                 }
-                gc.snmpRecvIp  = SerRecvIp;
+                gc.snmpRecvIp  = strRecvIp;
                 
                 this.Close();
             }

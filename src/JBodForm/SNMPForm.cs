@@ -12,16 +12,16 @@ namespace JBodForm
         //Send out test SNMP message
         private void btnSendTest_Click(object sender, EventArgs e)
         {
-            string SerRecvIp = null;
+            string strRecvIp = null;
             try
             {
-                SerRecvIp = this.txtRecvIp.Text.Trim();
-                if (SerRecvIp.Length == 0)
+                strRecvIp = this.txtRecvIp.Text.Trim();
+                if (strRecvIp.Length == 0)
                 {
                     MessageBox.Show("Please input receiver IP.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }
-                if (!this.rscMgr.formmain.SendSnmp(SerRecvIp, "This is a test message send by JBod GUI"))
+                if (!this.rscMgr.formmain.SendSnmp(strRecvIp, "This is a test message send by JBod GUI"))
                 {
                     MessageBox.Show("Send test message failed.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
